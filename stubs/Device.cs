@@ -64,9 +64,7 @@ namespace UnityEngine
 	{
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 
-		/// <summary>
-		/// Gradient noise in 0..1: smooth, 0.5 at whole coordinates.
-		/// </summary>
+		// Gradient noise in 0..1: smooth, 0.5 at whole coordinates.
 		public static float PerlinNoise(float x, float y)
 		{
 			int x0 = (int)Math.Floor(x), y0 = (int)Math.Floor(y);
@@ -128,9 +126,7 @@ namespace UnityEngine
 
 		public Material sharedMaterial { get; set; }
 
-		/// <summary>
-		/// This renderer's own copy of the shared material, made on first access.
-		/// </summary>
+		// This renderer's own copy of the shared material, made on first access.
 		public Material material => instance ?? (instance = sharedMaterial.Copy());
 	}
 

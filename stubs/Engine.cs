@@ -147,9 +147,7 @@ namespace UnityEngine
 		public static AsyncOperation LoadLevelAsync(string name) => SceneManager.LoadSceneAsync(name);
 	}
 
-	/// <summary>
-	/// What Unity itself does around the scripts: the build list, frames, key presses and editor messages.
-	/// </summary>
+	// What Unity itself does around the scripts: the build list, frames, key presses and editor messages.
 	public static class Host
 	{
 		internal static List<Tuple<float, MonoBehaviour, string>> invokes = new List<Tuple<float, MonoBehaviour, string>>();
@@ -157,13 +155,11 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		static HashSet<Component> started = new HashSet<Component>();
 
-		/// <summary>
-		/// Starts the app afresh in the first scene of the build list, with no objects, time or saved values.
-		/// </summary>
+		// Starts the app afresh in the first scene of the build list, with no objects, time or saved values.
 		public static void Begin(params string[] buildList)
 		{
 			SceneManager.buildList = buildList;
-			SceneManager.Load(new Scene(buildList[0], 0));
+			SceneManager.Load(new Scene { name = buildList[0] });
 			SceneManager.loads.Clear();
 			Time.time = 0;
 			invokes.Clear();
@@ -172,16 +168,23 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 		}
 
+		// Creates an object as a scene load would: its fields are set before it is activated.
+		public static T Create<T>(Action<T> setup = null) where T : Component, new()
+		{
+			var go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			var component = go.AddComponent<T>();
+			setup?.Invoke(component);
+			go.SetActive(true);
+			return component;
+		}
+
 		public static void Press(KeyCode key) => keys.Add(key);
 
-		/// <summary>
-		/// Sends an editor message such as OnValidate.
-		/// </summary>
+		// Sends an editor message such as OnValidate.
 		public static void Send(Object target, string message) => Call(target, message, null);
 
-		/// <summary>
-		/// One frame: due Invokes, scene loads, Start then Update of the active objects, then coroutines.
-		/// </summary>
+		// One frame: due Invokes, scene loads, Start then Update of the active objects, then coroutines.
 		public static void Frame(float seconds)
 		{
 			Time.time += seconds;
@@ -210,9 +213,7 @@ namespace UnityEngine
 			keys.Clear();
 		}
 
-		/// <summary>
-		/// Calls a method by name, looked up along the class chain; the value goes only to a method that takes one.
-		/// </summary>
+		// Calls a method by name, looked up along the class chain; the value goes only to a method that takes one.
 		internal static object Call(object target, string name, object value)
 		{
 			for (var type = target.GetType(); type != null; type = type.BaseType)
@@ -228,14 +229,8 @@ namespace UnityEngine.SceneManagement
 {
 	public struct Scene
 	{
-		internal Scene(string name, int buildIndex)
-		{
-			this.name = name;
-			this.buildIndex = buildIndex;
-		}
-
-		public string name { get; }
-		public int buildIndex { get; }
+		public string name { get; internal set; }
+		public int buildIndex { get; internal set; }
 	}
 
 	public static class SceneManager
@@ -251,9 +246,9 @@ namespace UnityEngine.SceneManagement
 
 		public static AsyncOperation LoadSceneAsync(string sceneName) => Queue(Named(sceneName));
 
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => Queue(new Scene(buildList[sceneBuildIndex], sceneBuildIndex));
+		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => Queue(new Scene { name = buildList[sceneBuildIndex], buildIndex = sceneBuildIndex });
 
-		static Scene Named(string name) => new Scene(name, Array.IndexOf(buildList, name));
+		static Scene Named(string name) => new Scene { name = name, buildIndex = Array.IndexOf(buildList, name) };
 
 		static AsyncOperation Queue(Scene scene)
 		{
@@ -262,9 +257,7 @@ namespace UnityEngine.SceneManagement
 			return load;
 		}
 
-		/// <summary>
-		/// Replaces the active scene: the old scene's objects are disabled and dropped.
-		/// </summary>
+		// Replaces the active scene: the old scene's objects are disabled and dropped.
 		internal static void Load(Scene scene)
 		{
 			foreach (var go in objects.ToArray())
@@ -274,9 +267,7 @@ namespace UnityEngine.SceneManagement
 			Time.timeSinceLevelLoad = 0;
 		}
 
-		/// <summary>
-		/// Each frame a load's progress rises by 0.3 up to 0.9; on the frame after, it completes.
-		/// </summary>
+		// Each frame a load's progress rises by 0.3 up to 0.9; on the frame after, it completes.
 		internal static void Step()
 		{
 			foreach (var load in loads.ToArray())

@@ -36,9 +36,7 @@ namespace UnityEngine.UI
 		public float maxValue { get; set; }
 		public UnityEvent<float> onValueChanged { get; set; } = new UnityEvent<float>();
 
-		/// <summary>
-		/// Clamped to minValue..maxValue; raises onValueChanged when it changes.
-		/// </summary>
+		// Clamped to minValue..maxValue; raises onValueChanged when it changes.
 		public float value
 		{
 			get { return current; }
