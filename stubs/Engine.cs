@@ -147,7 +147,7 @@ namespace UnityEngine
 		public static AsyncOperation LoadLevelAsync(string name) => SceneManager.LoadSceneAsync(name);
 	}
 
-	// What Unity itself does around the scripts: the build list, frames, key presses and editor messages.
+	// What Unity itself does around the scripts: the build list, object creation, frames, key presses and editor messages.
 	public static class Host
 	{
 		internal static List<Tuple<float, MonoBehaviour, string>> invokes = new List<Tuple<float, MonoBehaviour, string>>();
