@@ -48,8 +48,8 @@ public class ReflectionSetiings : Ace
                     newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + val;
                     // Range spans four times the start value each way, e.g. 3 gives -12 to 12; a
                     // zero field gives a 0 to 0 range.
-                    newSlider.minValue = int.Parse(val) * -4;
-                    newSlider.maxValue = int.Parse(val) * 4;
+                    newSlider.minValue = Mathf.Abs(int.Parse(val)) * -4;
+                    newSlider.maxValue = Mathf.Abs(int.Parse(val)) * 4;
                     newSlider.onValueChanged.AddListener((val2) =>
                     {
                         newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + Mathf.RoundToInt(val2);
@@ -66,8 +66,8 @@ public class ReflectionSetiings : Ace
                     newSlider.transform.SetParent(mainSlider.transform.parent);
                     newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + "::" + val + "f";
                     // E.g. 0.5 gives a -2 to 2 range.
-                    newSlider.minValue = -float.Parse(val) * 4;
-                    newSlider.maxValue = float.Parse(val) * 4;
+                    newSlider.minValue = -Mathf.Abs(float.Parse(val)) * 4;
+                    newSlider.maxValue = Mathf.Abs(float.Parse(val)) * 4;
                     newSlider.onValueChanged.AddListener((val2) =>
                     {
                         newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + val2;

@@ -64,6 +64,8 @@ namespace UnityEngine
 	{
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 
+		public static float Abs(float f) => Math.Abs(f);
+
 		// Gradient noise in 0..1: smooth, 0.5 at whole coordinates.
 		public static float PerlinNoise(float x, float y)
 		{
