@@ -34,10 +34,10 @@ public class ReflectionSetiings : Ace
 
 
     }
-    void CreateSliders(string inc, string filedName, string val)
+    void CreateSliders(string typeName, string fieldName, string val)
     {
         // Fields of any other type get no slider.
-        switch (inc)
+        switch (typeName)
         {
             case "System.Int32":
                 {
@@ -45,16 +45,16 @@ public class ReflectionSetiings : Ace
                     Slider newSlider = Instantiate(mainSlider);
                     // Same parent keeps each clone in the template's layout group.
                     newSlider.transform.SetParent(mainSlider.transform.parent);
-                    newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + val;
+                    newSlider.transform.GetChild(0).GetComponent<Text>().text = fieldName + ":" + val;
                     // Range spans four times the start value each way, e.g. 3 gives -12 to 12; a
                     // zero field gives a 0 to 0 range.
                     newSlider.minValue = Mathf.Abs(int.Parse(val)) * -4;
                     newSlider.maxValue = Mathf.Abs(int.Parse(val)) * 4;
                     newSlider.onValueChanged.AddListener((val2) =>
                     {
-                        newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + Mathf.RoundToInt(val2);
+                        newSlider.transform.GetChild(0).GetComponent<Text>().text = fieldName + ":" + Mathf.RoundToInt(val2);
                         // Rounded so SetValue receives an int that matches the field type.
-                        UpdateFieldsValues(filedName, Mathf.RoundToInt(val2));
+                        UpdateFieldsValues(fieldName, Mathf.RoundToInt(val2));
 
                     });
                     break;
@@ -64,14 +64,14 @@ public class ReflectionSetiings : Ace
 
                     Slider newSlider = Instantiate(mainSlider);
                     newSlider.transform.SetParent(mainSlider.transform.parent);
-                    newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + "::" + val + "f";
+                    newSlider.transform.GetChild(0).GetComponent<Text>().text = fieldName + "::" + val + "f";
                     // E.g. 0.5 gives a -2 to 2 range.
                     newSlider.minValue = -Mathf.Abs(float.Parse(val)) * 4;
                     newSlider.maxValue = Mathf.Abs(float.Parse(val)) * 4;
                     newSlider.onValueChanged.AddListener((val2) =>
                     {
-                        newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + val2;
-                        UpdateFieldsValues(filedName, val2);
+                        newSlider.transform.GetChild(0).GetComponent<Text>().text = fieldName + ":" + val2;
+                        UpdateFieldsValues(fieldName, val2);
                     });
                     break;
                 }
@@ -79,14 +79,14 @@ public class ReflectionSetiings : Ace
                 {
                     Slider newSlider = Instantiate(mainSlider);
                     newSlider.transform.SetParent(mainSlider.transform.parent);
-                    newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + "::" + val;
+                    newSlider.transform.GetChild(0).GetComponent<Text>().text = fieldName + "::" + val;
                     // Booleans map to 0–1; see the 0.5 threshold below.
                     newSlider.minValue = 0f;
                     newSlider.maxValue = 1f;
                     newSlider.onValueChanged.AddListener((val2) =>
                     {
-                        newSlider.transform.GetChild(0).GetComponent<Text>().text = filedName + ":" + val2;
-                        UpdateFieldsValues(filedName, val2, true);
+                        newSlider.transform.GetChild(0).GetComponent<Text>().text = fieldName + ":" + val2;
+                        UpdateFieldsValues(fieldName, val2, true);
                     });
                     break;
                 }
@@ -98,11 +98,11 @@ public class ReflectionSetiings : Ace
     {
         if (isBoolean)
         {
-            bool boollean = false;
+            bool boolean = false;
             // Slider values above 0.5 become true; 0.5 and below stay false.
             if (float.Parse(val.ToString()) > .5f)
-                boollean = true;
-            bheaviour.GetType().GetField(fieldName).SetValue(bheaviour, boollean);
+                boolean = true;
+            bheaviour.GetType().GetField(fieldName).SetValue(bheaviour, boolean);
         }
         else
             bheaviour.GetType().GetField(fieldName).SetValue(bheaviour, val);
