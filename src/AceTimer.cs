@@ -52,15 +52,15 @@ public class AceTimer : Ace
         if(EndTime >Time.time && !isInverse)
         {
             // Remaining seconds, e.g. at 12 of 10–15: 3 left, fill 0.6.
-            float totalPer = totalSeconds - Time.time.Remap(startTime, EndTime, 0, totalSeconds);
-            fillImage.fillAmount = totalPer.Remap(0, totalSeconds, 0, 1);
-            Count.text = Mathf.RoundToInt(totalPer) + "";
+            float seconds = totalSeconds - Time.time.Remap(startTime, EndTime, 0, totalSeconds);
+            fillImage.fillAmount = seconds.Remap(0, totalSeconds, 0, 1);
+            Count.text = Mathf.RoundToInt(seconds) + "";
         }else if(EndTime > Time.time)
         {
             // Elapsed seconds, e.g. at 12: 2 elapsed, fill 0.4, rising to 1.
-            float totalPer = totalSeconds - Time.time.Remap(startTime, EndTime, totalSeconds, 0);
-            fillImage.fillAmount = totalPer.Remap(totalSeconds, 0, 1, 0);
-            Count.text = Mathf.RoundToInt(totalPer) + "";
+            float seconds = totalSeconds - Time.time.Remap(startTime, EndTime, totalSeconds, 0);
+            fillImage.fillAmount = seconds.Remap(totalSeconds, 0, 1, 0);
+            Count.text = Mathf.RoundToInt(seconds) + "";
         }
     }
 }
