@@ -21,8 +21,7 @@ public class tryCountData : ScriptableObject
         tryCount.Clear();
         for (int i = 0; i < 81 ; i++)
         {
-           int val =  PlayerPrefs.GetInt("TryCount_Level_" + i , 0);
-            tryCount.Add(val);
+            tryCount.Add(PlayerPrefs.GetInt("TryCount_Level_" + i , 0));
         }
     }
 }
